@@ -1,7 +1,7 @@
 namespace ADTlib;
 
 public class queue<T>{
-	private Listas.List<T> _queue = new Listas.List<T>();
+	private List<T> _queue = new List<T>();
 	public void Enqueue(T item){
 		_queue.Add(item);
 	}

@@ -1,7 +1,7 @@
 namespace ADTlib;
 
 public class stack<T>{
-	private Listas.List<T> _stack = new Listas.List<T>();
+	private List<T> _stack = new List<T>();
 	public void Push(T item){
 		_stack.Add(item);
 	}
