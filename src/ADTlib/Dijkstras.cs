@@ -57,10 +57,10 @@ public class Dijkstras
         float minDist = infinity;
         for (int i = 0; i < foundEdges.Count(); i++)
         {
-            if (foundEdges[i] < minDist && !visitedNodes.Contains(foundEdges.keys[i][0]))
+            if (shortestPaths[foundEdges.keys[i][0]] < minDist && !visitedNodes.Contains(foundEdges.keys[i][0]))
             {
                 shortestEdge = foundEdges.keys[i];
-                minDist = foundEdges[i];
+                minDist = shortestPaths[foundEdges.keys[i][0]];
             }
         }
         if(minDist < infinity){

@@ -21,7 +21,7 @@ public class FloydWarshallShortestPath{
         for(int k = 0; k < adjacencyMatrix.height; k++){
             for(int i = 0; i < adjacencyMatrix.height; i++){
                 for(int j = 0; j < adjacencyMatrix.height; j++){
-                    if((adjacencyMatrix[j, i] > 0) || ((adjacencyMatrix[k, j]>0) && (adjacencyMatrix[k, i]>0))){
+                    if((adjacencyMatrix[j, i] > 0) || ((adjacencyMatrix[j, k]>0) && (adjacencyMatrix[k, i]>0))){
                         adjacencyMatrix[j, i] = 1;
                     }else{
                         adjacencyMatrix[j, i] = 0;
@@ -42,8 +42,8 @@ public class FloydWarshallShortestPath{
         for(int x = 0; x < adjacencyMatrix.height; x++){
             for(int y = 0; y < adjacencyMatrix.height; y++){
                 for(int z = 0; z < adjacencyMatrix.height; z++){
-                    if(adjacencyMatrix[z, y] > adjacencyMatrix[x, z] + adjacencyMatrix[x, y]){
-                        adjacencyMatrix[z, y] = adjacencyMatrix[x, z] + adjacencyMatrix[x, y];
+                    if(adjacencyMatrix[z, y] > adjacencyMatrix[z, x] + adjacencyMatrix[x, y]){
+                        adjacencyMatrix[z, y] = adjacencyMatrix[z, x] + adjacencyMatrix[x, y];
                     }
                 }
             }

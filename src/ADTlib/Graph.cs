@@ -87,6 +87,11 @@ public class Graph<TEdge>
             Node<TEdge> node2 = getNode(name2);
             node1.removeEdge(name2);
             node2.removeEdge(name1);
+            for(int i = edgeList.Count() - 1; i >= 0; i--){
+                if((edgeList[i].toNode == node1 && edgeList[i].fromNode == node2) || (edgeList[i].toNode == node2 && edgeList[i].fromNode == node1)){
+                    edgeList.RemoveAt(i);
+                }
+            }
         }
     }
     public bool edgeExists(Node<TEdge> to, Node<TEdge> from, TEdge edge){

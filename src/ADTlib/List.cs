@@ -35,6 +35,7 @@ namespace ADTlib
                 for(int i = 0; index != count; i++){
                     if(_list[i].Equals(item)){
                         RemoveAt(i);
+                        i--;
                         index++;
                     }
                 }

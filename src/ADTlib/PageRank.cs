@@ -32,12 +32,15 @@ public class PageRank{
                     }
                 }
             }
+            pgRanks = new Dictionary<string, float>();
             for(int i = 0; i < g.nodes.Count(); i++){
                 float total = 0;
-                for(int j = 0; j < g.nodes[i].neighbours.Count(); j++){
-                    total += g.nodes[i].neighbours[j];
+                for(int j = 0; j < g.edgeList.Count(); j++){
+                    if(g.edgeList[j].toNode.name == g.nodes[i].name){
+                        total += g.edgeList[j].edge;
+                    }
                 }
-                pgRanks[g.nodes[i].name] = ((1- random_surfer)/n)+(random_surfer*total);
+                pgRanks.Add(g.nodes[i].name, ((1- random_surfer)/n)+(random_surfer*total));
             }
         }
         Console.WriteLine(pgRanks.ToString());

@@ -28,6 +28,18 @@ public class StructureTests
     }
 
     [Fact]
+    public void List_Remove_takes_out_repeated_items_next_to_each_other()
+    {
+        List<int> list = new List<int>();
+        list.Add(3);
+        list.Add(1);
+        list.Add(1);
+        list.Add(2);
+        list.Remove(1, 2);
+        Assert.Equal(new[] { 3, 2 }, list.ToArray());
+    }
+
+    [Fact]
     public void Dictionary_looks_up_sets_sorts_and_removes_by_key()
     {
         Dictionary<string, int> dictionary = new Dictionary<string, int>();
