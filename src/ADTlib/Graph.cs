@@ -122,6 +122,7 @@ public class Graph<TEdge>
     }
     public void join(Graph<TEdge> g, string tail, string head, TEdge edge){
         nodes.Concat(g.nodes);
+        edgeList.Concat(g.edgeList);
         addEdge(tail, head, edge);
     }
     public Graph<float> exampleGraph;

@@ -47,6 +47,9 @@ namespace ADTlib
         }
         public void Delete(string id){
             lListItem<T> item = get(id);
+            if(item == null){
+                return;
+            }
             if(item.prev != null){
                 item.prev.next = item.next;
             }else{
@@ -58,6 +61,9 @@ namespace ADTlib
         }
         public lListItem<T>? get(string id)
         {
+            if (head == null) {
+                return null;
+            }
             lListItem<T> currentItem = head; 
             while(currentItem.next != null && currentItem.id != id){
                 currentItem = currentItem.next;

@@ -64,6 +64,13 @@ public class GraphTests
         Assert.True(graph.edgeExists(graph["c"], graph["b"], 5));
         Assert.False(graph.edgeExists(graph["b"], graph["c"], 5));
         Assert.Equal(2, graph.getNodeIndex(graph["c"]));
+
+        Graph<float> other = WithNodes("d", "e");
+        other.addEdge("d", "e", 4);
+        graph.join(other, "c", "d", 1);
+        Assert.Equal(new[] { "a", "b", "c", "d", "e" }, graph.getNodeNames());
+        Assert.Equal(7, graph.edgeList.Count());
+        Assert.True(graph.edgeExists(graph["e"], graph["d"], 4));
     }
 
     [Fact]

@@ -87,6 +87,11 @@ public class StructureTests
         Assert.Equal("2 4", Items(list));
         Assert.Null(list.head!.prev);
         Assert.Same(list.get("two"), list.get("four")!.prev);
+
+        Linked_List<int> empty = new Linked_List<int>();
+        Assert.Null(empty.get("one"));
+        empty.Delete("one");
+        Assert.Null(empty.head);
     }
 
     [Fact]
