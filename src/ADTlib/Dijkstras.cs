@@ -48,10 +48,10 @@ public class Dijkstras
                     }
                 }
             }
-            findShortesdouble();
+            findShortestEdge();
     }
 
-    internal void findShortesdouble()
+    internal void findShortestEdge()
     {
         Node<float>[] shortestEdge = new Node<float>[2];
         float minDist = infinity;

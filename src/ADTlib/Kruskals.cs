@@ -65,7 +65,7 @@ public class Kruskals
         Console.WriteLine(subGraphs[0].ToString());
     }
     internal void sort(){
-        List<Node<float>[]> edges = gedoubles();
+        List<Node<float>[]> edges = getEdges();
         List<float> weights = getWeights();
         
         int minIndex;
@@ -88,9 +88,9 @@ public class Kruskals
             weights[i] = weights[minIndex];
             weights[minIndex] = tempWeights;
         }
-        sedoubles(edges, weights);
+        setEdges(edges, weights);
     }
-    private List<Node<float>[]> gedoubles(){
+    private List<Node<float>[]> getEdges(){
         List<Node<float>[]> final = new List<Node<float>[]>();
 
         for(int i = 0; i < g.edgeList.Count(); i++){
@@ -105,7 +105,7 @@ public class Kruskals
         }
         return final;
     }
-    private List<Node<float>[]> sedoubles(List<Node<float>[]> edges, List<float> weights){
+    private List<Node<float>[]> setEdges(List<Node<float>[]> edges, List<float> weights){
         for(int i = 0; i < g.edgeList.Count(); i++){
             g.edgeList[i] = new Edge<Node<float>, float>(edges[i][0], edges[i][1], weights[i]);
         }

@@ -39,7 +39,7 @@ public class Node<TEdge>
         return neighbours.Count();
     }
 
-    public TEdge geTEdge(string name){
+    public TEdge getEdge(string name){
         for(int i = 0; i < neighbours.Count(); i++){
             if(neighbours.keys[i] == name){
                 return neighbours.values[i];

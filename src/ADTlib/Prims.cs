@@ -33,11 +33,11 @@ public class Prims{
         
         Node<float> currentNode = graph.nodes[0];
         while(MST.nodes.Count() != graph.nodes.Count()){
-            Edge<Node<float>, float> currentBestDouble = new Edge<Node<float>, float>(currentNode, currentNode, 1e19f);
-            Edge<Node<float>, float> gended = findShortestPath(currentBestDouble, currentNode);
+            Edge<Node<float>, float> currentBestEdge = new Edge<Node<float>, float>(currentNode, currentNode, 1e19f);
+            Edge<Node<float>, float> newEdge = findShortestPath(currentBestEdge, currentNode);
             
-            MST.addNode(gended.toNode.name);
-            MST.addEdge(gended.fromNode.name, gended.toNode.name, gended.edge);
+            MST.addNode(newEdge.toNode.name);
+            MST.addEdge(newEdge.fromNode.name, newEdge.toNode.name, newEdge.edge);
             for(int i = 0; i < MST.nodes.Count(); i++){
                 graph[MST.nodes[i].name].isTraversed = false;
             }
