@@ -4,7 +4,7 @@ public class Bellman_Ford
 {
     private Graph<float> g;
     private Dictionary<Node<float>, float> shortestPaths = new Dictionary<Node<float>, float>();
-    private int infinity = 2147483647;
+    private int infinity = int.MaxValue;
 
     public Bellman_Ford(Graph<float> g)
     {

@@ -6,7 +6,7 @@ public class Dijkstras
     private Dictionary<Node<float>[], float> foundEdges = new Dictionary<Node<float>[], float>();
     private List<Node<float>> visitedNodes = new List<Node<float>>();
     private Dictionary<Node<float>, float> shortestPaths = new Dictionary<Node<float>, float>();
-    private int infinity = 2147483647;
+    private int infinity = int.MaxValue;
 
     public Dijkstras(Graph<float> g)
     {
